@@ -37,7 +37,6 @@ namespace ByteWarsTeachTool.Encryption
         {
             // len is only the read chunk size; output of any length collects in msOut.
             byte[] bytes = new byte[len];
-            string result = string.Empty;
             byte[] outBytes = null;
             using (MemoryStream stream = new MemoryStream(baseBytes))
             {

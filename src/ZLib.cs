@@ -35,7 +35,6 @@ namespace ByteWarsTeachTool.Encryption
         public static byte[] UnZip(byte[] baseBytes, int len = 4096)
         {
             byte[] bytes = new byte[len];
-            string result = string.Empty;
             byte[] outBytes = null;
             using (MemoryStream stream = new MemoryStream(baseBytes))
             {

@@ -15,7 +15,6 @@ namespace ByteWarsTeachTool.Encryption
         public static byte[] UnCompress(byte[] baseBytes, int len = 4096)
         {
             byte[] bytes = new byte[len];
-            string result = string.Empty;
             byte[] outBytes = null;
             using (MemoryStream stream = new MemoryStream(baseBytes))
             {
