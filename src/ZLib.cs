@@ -39,12 +39,12 @@ namespace ByteWarsTeachTool.Encryption
             using (MemoryStream stream = new MemoryStream(baseBytes))
             {
                 // Decodes the zlib format that Zip writes, the same way as Zip.UnCompress.
-                using (InflaterInputStream gzIn = new InflaterInputStream(stream))
+                using (InflaterInputStream zlibIn = new InflaterInputStream(stream))
                 {
                     using (MemoryStream msOut = new MemoryStream())
                     {
                         int readByteCount = 0;
-                        while ((readByteCount = gzIn.Read(bytes, 0, bytes.Length)) > 0)
+                        while ((readByteCount = zlibIn.Read(bytes, 0, bytes.Length)) > 0)
                         {
                             msOut.Write(bytes, 0, readByteCount);
                             //--解决不够4096长度byte的进行转换failure的情况

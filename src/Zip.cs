@@ -20,12 +20,12 @@ namespace ByteWarsTeachTool.Encryption
             {
                 // InflaterInputStream expects a zlib header by default; gzip data belongs in
                 // GZip.UnCompress.
-                using (InflaterInputStream gzIn = new InflaterInputStream(stream))
+                using (InflaterInputStream zlibIn = new InflaterInputStream(stream))
                 {
                     using (MemoryStream msOut = new MemoryStream())
                     {
                         int readByteCount = 0;
-                        while ((readByteCount = gzIn.Read(bytes, 0, bytes.Length)) > 0)
+                        while ((readByteCount = zlibIn.Read(bytes, 0, bytes.Length)) > 0)
                         {
                             msOut.Write(bytes, 0, readByteCount);
                             //--解决不够4096长度byte的进行转换failure的情况
