@@ -48,8 +48,7 @@ namespace ByteWarsTeachTool.Encryption
 
             using (MD5 md5Hash = MD5.Create())
             {
-                byte[] data = md5Hash.ComputeHash(encoding.GetBytes(input));
-                return data;
+                return md5Hash.ComputeHash(encoding.GetBytes(input));
             }
         }
 
@@ -95,8 +94,7 @@ namespace ByteWarsTeachTool.Encryption
             // Same digest as SHA256, returned as the raw 32 bytes.
             byte[] SHA256Data = Encoding.UTF8.GetBytes(str);
             SHA256Managed Sha256 = new SHA256Managed();
-            byte[] Result = Sha256.ComputeHash(SHA256Data);
-            return Result;
+            return Sha256.ComputeHash(SHA256Data);
         }
 
         /// <summary>
