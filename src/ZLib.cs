@@ -47,7 +47,7 @@ namespace ByteWarsTeachTool.Encryption
                         while ((readByteCount = zlibIn.Read(bytes, 0, bytes.Length)) > 0)
                         {
                             msOut.Write(bytes, 0, readByteCount);
-                            //--解决不够4096长度byte的进行转换failure的情况
+                            //--解决不够4096长度byte的进行转换失败的情况
                             outBytes = new byte[readByteCount];
                             Array.Copy(bytes, 0, outBytes, 0, readByteCount);
                         }
