@@ -113,7 +113,7 @@ namespace ByteWarsTeachTool.Encryption
             using (HMACSHA256 hmacsha256 = new HMACSHA256(key))
             {
                 byte[] hash = hmacsha256.ComputeHash(bytes);
-                // 3.基础类库默认输出hash大写，需要处理
+                // 基础类库默认输出hash大写，需要处理
                 string str = StringEx.BytesToString(hash, true).Replace(" ", "").ToLower();
                 // The Base64 encodes the bytes of this lowercased string, not the raw 32-byte
                 // hash.
